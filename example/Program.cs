@@ -4,6 +4,7 @@ using System;
 using UnityEngine;
 
 const float cap = 600;
+int perSecond = (int)MathF.Round(1 / Time.deltaTime);
 Scenes.Register();
 UnityEngine.Random.InitState(1);
 Engine.Load(args.Length > 0 ? args[0] : "Menu");
@@ -13,7 +14,7 @@ while (Time.time < cap) {
 	string level = Application.loadedLevelName;
 	bool playing = level.StartsWith("Level");
 	if (playing) {
-		if (Engine.frame % (int)(0.25f / Time.deltaTime) == 0)
+		if (Engine.frame * 4 % perSecond < 4)
 			Input.Press(KeyCode.Space);
 		Input.SetAxis("Vertical", MathF.Cos(Time.time / 2));
 	} else if (level != "Menu") {
@@ -23,7 +24,7 @@ while (Time.time < cap) {
 		GUI.Press("Play!");
 	}
 	Engine.Frame();
-	if (level != shown || playing && Engine.frame % (int)(1 / Time.deltaTime) == 0) {
+	if (level != shown || playing && Engine.frame % perSecond == 0) {
 		Console.WriteLine($"{Time.time,6:0.0}s {level}: {string.Join(" | ", GUI.drawn)}");
 		shown = level;
 	}
