@@ -56,7 +56,7 @@ public static class Engine {
 			Call(script, "Update");
 		foreach (Coroutine coroutine in coroutines.ToList())
 			coroutine.Step();
-		Touch(present.Where(o => !destroyed.Contains(o)).SelectMany(o => o.components).OfType<Collider>().ToList());
+		Touch(present.SelectMany(o => o.components).OfType<Collider>().ToList());
 		GUI.drawn.Clear();
 		foreach (MonoBehaviour script in scripts)
 			Call(script, "OnGUI");

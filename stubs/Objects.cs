@@ -58,7 +58,7 @@ public class GameObject : Object {
 			clone.gameObject = copy;
 			copy.components.Add(clone);
 		}
-		foreach (Transform child in transform.children.ToList())
+		foreach (Transform child in transform.children)
 			child.gameObject.Copy().transform.parent = copy.transform;
 		return copy;
 	}
