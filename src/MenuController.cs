@@ -31,23 +31,23 @@ public class MenuController : MonoBehaviour
         GUI.skin = MenuDesign;
         if (Application.loadedLevelName == "Menu")
         {
-            GUI.Label(new Rect(((float) 455), ((float) 250), ((float) 100), ((float) 200)), RuntimeServices.op_Addition("Highest Score:", highestScore));
-            if (GUI.Button(new Rect(((float) 400), ((float) 300), ((float) 200), ((float) 20)), "Play!"))
+            GUI.Label(new Rect(455, 250, 100, 200), RuntimeServices.op_Addition("Highest Score:", highestScore));
+            if (GUI.Button(new Rect(400, 300, 200, 20), "Play!"))
             {
                 Application.LoadLevel("LevelOne");
             }
         }
         if (Application.loadedLevelName == "GameOverScreen")
         {
-            GUI.Label(new Rect(((float) 10), ((float) 10), ((float) 100), ((float) 200)), "Game over!");
+            GUI.Label(new Rect(10, 10, 100, 200), "Game over!");
             // OnGUI runs several times a frame; comparing before assigning keeps the update
             // idempotent.
             if (SpaceshipController.score > highestScore)
             {
                 highestScore = SpaceshipController.score;
             }
-            GUI.Label(new Rect(((float) 10), ((float) 30), ((float) 100), ((float) 200)), RuntimeServices.op_Addition("Score: ", SpaceshipController.score));
-            if (GUI.Button(new Rect(((float) 10), ((float) 60), ((float) 150), ((float) 150)), "Go to Main Menu"))
+            GUI.Label(new Rect(10, 30, 100, 200), RuntimeServices.op_Addition("Score: ", SpaceshipController.score));
+            if (GUI.Button(new Rect(10, 60, 150, 150), "Go to Main Menu"))
             {
                 // The score is static and would carry into the next run unless cleared before
                 // returning to the menu.
@@ -57,13 +57,13 @@ public class MenuController : MonoBehaviour
         }
         if (Application.loadedLevelName == "GamePassed")
         {
-            GUI.Label(new Rect(((float) 10), ((float) 10), ((float) 100), ((float) 200)), "Well Played!");
+            GUI.Label(new Rect(10, 10, 100, 200), "Well Played!");
             if (SpaceshipController.score > highestScore)
             {
                 highestScore = SpaceshipController.score;
             }
-            GUI.Label(new Rect(((float) 10), ((float) 30), ((float) 100), ((float) 200)), RuntimeServices.op_Addition("Score: ", SpaceshipController.score));
-            if (GUI.Button(new Rect(((float) 10), ((float) 60), ((float) 150), ((float) 150)), "Go to Main Menu"))
+            GUI.Label(new Rect(10, 30, 100, 200), RuntimeServices.op_Addition("Score: ", SpaceshipController.score));
+            if (GUI.Button(new Rect(10, 60, 150, 150), "Go to Main Menu"))
             {
                 SpaceshipController.score = 0;
                 Application.LoadLevel("Menu");
