@@ -27,54 +27,50 @@ public class SpaceshipController : MonoBehaviour
         lives = 3;
         // Screen corners converted through the main camera become world bounds: (0, height) gives
         // the top, (0, 0) the bottom and left, and (width, 0) the right.
-        MovementController.init(Camera.main.ScreenToWorldPoint(new Vector3(((float) 0), ((float) Screen.height), ((float) 0))).y, Camera.main.ScreenToWorldPoint(new Vector3(((float) 0), ((float) 0), ((float) 0))).y, Camera.main.ScreenToWorldPoint(new Vector3(((float) 0), ((float) 0), ((float) 0))).x, Camera.main.ScreenToWorldPoint(new Vector3(((float) Screen.width), ((float) 0), ((float) 0))).x);
+        MovementController.init(Camera.main.ScreenToWorldPoint(new Vector3(0, Screen.height, 0)).y, Camera.main.ScreenToWorldPoint(new Vector3(0, 0, 0)).y, Camera.main.ScreenToWorldPoint(new Vector3(0, 0, 0)).x, Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, 0, 0)).x);
     }
 
     public virtual void Update()
     {
         if (Input.GetKeyDown(KeyCode.Space))
         {
-            UnityEngine.Object.Instantiate(MovementController.Friendlylaser(), this.transform.position, this.transform.rotation);
+            Instantiate(MovementController.Friendlylaser(), this.transform.position, this.transform.rotation);
         }
         // The axes are swapped because the ship is rotated: Vertical input drives local right and
         // Horizontal drives local down.
-        this.transform.Translate(((((Vector3.right * Input.GetAxis("Vertical")) * movementspeed) * Time.deltaTime)));
-        this.transform.Translate(((((Vector3.down * Input.GetAxis("Horizontal")) * movementspeed) * Time.deltaTime)));
+        this.transform.Translate(Vector3.right * Input.GetAxis("Vertical") * movementspeed * Time.deltaTime);
+        this.transform.Translate(Vector3.down * Input.GetAxis("Horizontal") * movementspeed * Time.deltaTime);
         // Clamping runs after movement so the ship never ends a frame closer than buffer to any
         // screen edge.
         if (this.transform.position.x < MovementController.Leftmost() + buffer)
         {
-            float minX = (MovementController.Leftmost() + buffer);
             Vector3 position = this.transform.position;
-            position.x = minX;
+            position.x = MovementController.Leftmost() + buffer;
             this.transform.position = position;
         }
         if (this.transform.position.x > MovementController.Rightmost() - buffer)
         {
-            float maxX = (MovementController.Rightmost() - buffer);
             Vector3 position = this.transform.position;
-            position.x = maxX;
+            position.x = MovementController.Rightmost() - buffer;
             this.transform.position = position;
         }
         if (this.transform.position.y > MovementController.Topmost() - buffer)
         {
-            float maxY = (MovementController.Topmost() - buffer);
             Vector3 position = this.transform.position;
-            position.y = maxY;
+            position.y = MovementController.Topmost() - buffer;
             this.transform.position = position;
         }
         if (this.transform.position.y < MovementController.Bottommost() + buffer)
         {
-            float minY = (MovementController.Bottommost() + buffer);
             Vector3 position = this.transform.position;
-            position.y = minY;
+            position.y = MovementController.Bottommost() + buffer;
             this.transform.position = position;
         }
     }
 
     public virtual void OnGUI()
     {
-        GUI.Label(new Rect(((float) 10), ((float) 10), ((float) 100), ((float) 100)), RuntimeServices.op_Addition("Score: ", score));
-        GUI.Label(new Rect(((float) 10), ((float) 30), ((float) 100), ((float) 100)), RuntimeServices.op_Addition("Lives: ", lives));
+        GUI.Label(new Rect(10, 10, 100, 100), RuntimeServices.op_Addition("Score: ", score));
+        GUI.Label(new Rect(10, 30, 100, 100), RuntimeServices.op_Addition("Lives: ", lives));
     }
 }
