@@ -29,8 +29,8 @@ public class LaserController : MonoBehaviour
         enemyspaceship1lives = 5;
         // Both fields point to the same Player component; score and lives are actually read and
         // written through the static members of SpaceshipController.
-        score = (SpaceshipController) ((GameObject) GameObject.FindGameObjectWithTag("Player")).GetComponent(typeof(SpaceshipController));
-        lives = (SpaceshipController) ((GameObject) GameObject.FindGameObjectWithTag("Player")).GetComponent(typeof(SpaceshipController));
+        score = GameObject.FindGameObjectWithTag("Player").GetComponent<SpaceshipController>();
+        lives = GameObject.FindGameObjectWithTag("Player").GetComponent<SpaceshipController>();
         // Friendly lasers travel along local down and enemy lasers along local left, so the ship's
         // rotation decides the on-screen direction.
         if (this.tag == "FriendlyLaser")
@@ -47,97 +47,94 @@ public class LaserController : MonoBehaviour
     {
         // Speed is fixed at 10 units per second, so laserspeed has no effect. At 60 fps a laser
         // moves about 0.167 units per frame.
-        this.transform.Translate(((direction * ((float) 10)) * Time.deltaTime));
+        this.transform.Translate(direction * 10 * Time.deltaTime);
         // Only the horizontal bounds are checked, so a laser leaving through the top or bottom
         // keeps existing. The bounds must be set by MovementController.init before the first
         // Update.
-        if (!((this.transform.position.x > MovementController.Rightmost())) && !((this.transform.position.x < MovementController.Leftmost())))
+        if (!(this.transform.position.x > MovementController.Rightmost()) && !(this.transform.position.x < MovementController.Leftmost()))
         {
             return;
         }
-        UnityEngine.Object.Destroy(((UnityEngine.Component) this).gameObject);
+        Destroy(this.gameObject);
     }
 
     public virtual void OnTriggerEnter(Collider otherObject)
     {
         if (this.tag == "FriendlyLaser")
         {
-            if ((((otherObject.gameObject.tag != "Player")) && ((otherObject.gameObject.tag == "Asteroid"))))
+            if (otherObject.gameObject.tag != "Player" && otherObject.gameObject.tag == "Asteroid")
             {
                 // Picks one vertical speed in [0, 2); the sign flip below gives the two fragments
                 // mirrored speeds, e.g. 1.3 and -1.3, so they split apart.
-                ran = UnityEngine.Random.RandomRange(((float) 0), ((float) 2));
+                ran = UnityEngine.Random.RandomRange(0f, 2f);
+                for (int x = 0; x < 2; ++x)
                 {
-                    for (int x = 0; (x < 2); ++x)
-                    {
-                        Rigidbody fragment = null;
-                        // Fragments spawn at the laser's position, not the asteroid's;
-                        // smallAsteroid must carry an AsteroidController or the next line fails.
-                        fragment = ((Rigidbody) (UnityEngine.Object.Instantiate(smallAsteroid, this.gameObject.transform.position, this.gameObject.transform.rotation)));
-                        AsteroidController asteroidController = (((AsteroidController) (((GameObject) fragment.gameObject).GetComponent(typeof(AsteroidController)))));
-                        asteroidController.speedY = ran;
-                        ran = -ran;
-                    }
+                    // Fragments spawn at the laser's position, not the asteroid's;
+                    // smallAsteroid must carry an AsteroidController or the next line fails.
+                    Rigidbody fragment = (Rigidbody) Instantiate(smallAsteroid, this.transform.position, this.transform.rotation);
+                    AsteroidController asteroidController = fragment.gameObject.GetComponent<AsteroidController>();
+                    asteroidController.speedY = ran;
+                    ran = -ran;
                 }
                 // Points per hit: asteroid 1, small asteroid 2, EnemySpaceShip2 3. Bosses and
                 // EnemySpaceShip1 score through their own handlers.
                 SpaceshipController.score++;
-                UnityEngine.Object.Destroy(((UnityEngine.Component) this).gameObject);
-                UnityEngine.Object.Destroy(((UnityEngine.Component) otherObject).gameObject);
+                Destroy(this.gameObject);
+                Destroy(otherObject.gameObject);
             }
-            if ((((otherObject.gameObject.tag != "Player")) && ((otherObject.gameObject.tag == "SmallAsteroid"))))
+            if (otherObject.gameObject.tag != "Player" && otherObject.gameObject.tag == "SmallAsteroid")
             {
                 SpaceshipController.score += 2;
-                UnityEngine.Object.Destroy(((UnityEngine.Component) this).gameObject);
-                UnityEngine.Object.Destroy(((UnityEngine.Component) otherObject).gameObject);
+                Destroy(this.gameObject);
+                Destroy(otherObject.gameObject);
             }
-            if ((((otherObject.gameObject.tag != "Player")) && ((otherObject.gameObject.tag == "EnemyLaser"))))
+            if (otherObject.gameObject.tag != "Player" && otherObject.gameObject.tag == "EnemyLaser")
             {
-                UnityEngine.Object.Destroy(((UnityEngine.Component) this).gameObject);
-                UnityEngine.Object.Destroy(((UnityEngine.Component) otherObject).gameObject);
+                Destroy(this.gameObject);
+                Destroy(otherObject.gameObject);
             }
-            if ((((otherObject.gameObject.tag != "Player")) && ((otherObject.gameObject.tag == "EnemySpaceShip1"))))
+            if (otherObject.gameObject.tag != "Player" && otherObject.gameObject.tag == "EnemySpaceShip1")
             {
                 // SendMessage requires a receiver for this name on the target; Unity logs an error
                 // if none exists.
                 otherObject.transform.SendMessage("DecreaseHealth");
-                UnityEngine.Object.Destroy(((UnityEngine.Component) this).gameObject);
+                Destroy(this.gameObject);
             }
-            if ((((otherObject.gameObject.tag != "Player")) && ((otherObject.gameObject.tag == "Boss1Right"))))
+            if (otherObject.gameObject.tag != "Player" && otherObject.gameObject.tag == "Boss1Right")
             {
                 otherObject.transform.SendMessage("DecreaseWingsHealth");
-                UnityEngine.Object.Destroy(((UnityEngine.Component) this).gameObject);
+                Destroy(this.gameObject);
             }
-            if ((((otherObject.gameObject.tag != "Player")) && ((otherObject.gameObject.tag == "Boss1Left"))))
+            if (otherObject.gameObject.tag != "Player" && otherObject.gameObject.tag == "Boss1Left")
             {
                 otherObject.transform.SendMessage("DecreaseWingsHealth");
-                UnityEngine.Object.Destroy(((UnityEngine.Component) this).gameObject);
+                Destroy(this.gameObject);
             }
-            if ((((otherObject.gameObject.tag != "Player")) && ((otherObject.gameObject.tag == "Boss1Mid"))))
+            if (otherObject.gameObject.tag != "Player" && otherObject.gameObject.tag == "Boss1Mid")
             {
                 otherObject.transform.SendMessage("DecreaseMiddleHealth");
-                UnityEngine.Object.Destroy(((UnityEngine.Component) this).gameObject);
+                Destroy(this.gameObject);
             }
-            if ((((otherObject.gameObject.tag != "Player")) && ((otherObject.gameObject.tag == "EnemySpaceShip2"))))
+            if (otherObject.gameObject.tag != "Player" && otherObject.gameObject.tag == "EnemySpaceShip2")
             {
                 SpaceshipController.score += 3;
-                UnityEngine.Object.Destroy(((UnityEngine.Component) otherObject).gameObject);
-                UnityEngine.Object.Destroy(((UnityEngine.Component) this).gameObject);
+                Destroy(otherObject.gameObject);
+                Destroy(this.gameObject);
             }
-            if ((((otherObject.gameObject.tag != "Player")) && ((otherObject.gameObject.tag == "Boss2"))))
+            if (otherObject.gameObject.tag != "Player" && otherObject.gameObject.tag == "Boss2")
             {
                 otherObject.transform.SendMessage("DecreaseBossHealth");
-                UnityEngine.Object.Destroy(((UnityEngine.Component) this).gameObject);
+                Destroy(this.gameObject);
             }
         }
         // An enemy laser ignores the ship that fired it; only contact with the Player costs a
         // life.
-        if ((((this.tag == "EnemyLaser")) && ((otherObject.gameObject.tag != "EnemySpaceShip1"))))
+        if (this.tag == "EnemyLaser" && otherObject.gameObject.tag != "EnemySpaceShip1")
         {
             if (otherObject.gameObject.tag == "Player")
             {
                 SpaceshipController.lives--;
-                UnityEngine.Object.Destroy(((UnityEngine.Component) this).gameObject);
+                Destroy(this.gameObject);
                 // Lives are not reset here; SpaceshipController.Start sets them back to 3 when the
                 // level loads again.
                 if (SpaceshipController.lives <= 0)
