@@ -36,9 +36,9 @@ public class MovementController
         MovementController.rightmost = rightmost;
         // Prefabs are loaded from a Resources folder by name; a missing asset leaves the field
         // null and Instantiate then fails.
-        friendlylaser = ((Rigidbody) (Resources.Load("FriendlyLaser", typeof(Rigidbody))));
-        enemylaser = ((Rigidbody) (Resources.Load("EnemyLaser", typeof(Rigidbody))));
-        enemybomb = ((Rigidbody) (Resources.Load("Bomb", typeof(Rigidbody))));
+        friendlylaser = (Rigidbody) Resources.Load("FriendlyLaser", typeof(Rigidbody));
+        enemylaser = (Rigidbody) Resources.Load("EnemyLaser", typeof(Rigidbody));
+        enemybomb = (Rigidbody) Resources.Load("Bomb", typeof(Rigidbody));
     }
 
     public static float Topmost()

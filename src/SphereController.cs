@@ -25,16 +25,16 @@ public class SphereController : MonoBehaviour
         velocity1 = UnityEngine.GameObject.FindGameObjectWithTag("Sphere").rigidbody.velocity;
         // Any speed above 20 is set to 19, not 20, so the clamped value sits just inside the
         // limit.
-        if (!((velocity1.y <= 20)))
+        if (!(velocity1.y <= 20))
         {
             velocity1.y = 19;
         }
-        if (!((velocity1.y >= -20)))
+        if (!(velocity1.y >= -20))
         {
             velocity1.y = -19;
         }
         UnityEngine.GameObject.FindGameObjectWithTag("Sphere").rigidbody.velocity = velocity1;
         // A depth of 5 places the object 5 units in front of the camera.
-        this.transform.position = UnityEngine.Camera.main.ScreenToWorldPoint(new Vector3(x, y, ((float) 5)));
+        this.transform.position = UnityEngine.Camera.main.ScreenToWorldPoint(new Vector3(x, y, 5));
     }
 }
