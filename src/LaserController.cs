@@ -17,11 +17,6 @@ public class LaserController : MonoBehaviour
 
     public SpaceshipController lives;
 
-
-    public LaserController()
-    {
-    }
-
     public virtual void Start()
     {
         // This per-laser counter is reset on every spawn and never read here; enemy ship health is

@@ -14,10 +14,6 @@ public class MenuController : MonoBehaviour
     public static int highestScore;
     public GUISkin MenuDesign;
 
-    public MenuController()
-    {
-    }
-
     public virtual void Start()
     {
     }

@@ -75,8 +75,4 @@ public class MovementController
     {
         return enemybomb;
     }
-
-    public MovementController()
-    {
-    }
 }

@@ -16,10 +16,6 @@ public class SpaceshipController : MonoBehaviour
     [NonSerialized]
     public static int lives;
 
-    public SpaceshipController()
-    {
-    }
-
     public virtual void Start()
     {
         // Only lives are reset on level start; score keeps accumulating until a menu button clears

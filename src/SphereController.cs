@@ -10,10 +10,6 @@ public class SphereController : MonoBehaviour
 {
     public Vector3 velocity1;
 
-    public SphereController()
-    {
-    }
-
     public virtual void Start()
     {
     }
