@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class JobTests {
+public class GameTests {
 	const float right = 40f / 3;
 
 	[Fact]
